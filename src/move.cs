@@ -28,12 +28,12 @@ private void GameObjectLocator(GameObject go, string message)
     {
         if (Input.GetKey("d"))
         {
-            rigidBody.AddForce(new Vector2(left, 0f));
+            rigidBody.AddForce(new Vector2(right, 0f));
         }
 
         if (Input.GetKey("a"))
         {
-            rigidBody.AddForce(new Vector2(right, 0f));
+            rigidBody.AddForce(new Vector2(left, 0f));
         }
 
         if (Input.GetKey("s"))
