@@ -3,6 +3,7 @@ using UnityEngine;
 public class ProjectileSpawner : MonoBehaviour
 {
     private int ticks = 0;
+    public GameObject projectile;
 
     private void Start()
     {
@@ -22,6 +23,6 @@ public class ProjectileSpawner : MonoBehaviour
 
     private void ProjectileSpawn()
     {
-
+        Instantiate(projectile, transform.position, transform.rotation);
     }
 }
