@@ -37,9 +37,10 @@ public static class Level
         pd.dr = 10;
         pd.Move = -500;
 
-        Make("floor", 0, -1).tag = "floor";
-        Box(Engine.objects[0], 200, 1);
-        Engine.objects[0].AddComponent<IdleBehaviour>();
+        var floor = Make("floor", 0, -1);
+        floor.tag = "floor";
+        Box(floor, 200, 1);
+        floor.AddComponent<IdleBehaviour>();
 
         var player = Make("player", 0, 0);
         player.tag = "player1";
@@ -109,8 +110,9 @@ public static class Level
 
         foreach (var (name, x) in new[] { ("portal", 40f), ("portal1", 44f) })
         {
-            Make(name, x, 0).tag = "portal1";
-            Box(Engine.objects[^1], 2, 1);
+            var portal = Make(name, x, 0);
+            portal.tag = "portal1";
+            Box(portal, 2, 1);
         }
         var ball = Make("ball", 40, 5);
         Body(ball);

@@ -111,7 +111,7 @@ public static class Debug
 /// <summary>The engine's own part, not a Unity API: the scene and one frame at a time.</summary>
 public static partial class Engine
 {
-    public const float step = 0.02f;
+    internal const float step = 0.02f;
     public static readonly List<GameObject> objects = new List<GameObject>();
     internal static HashSet<string> held = new HashSet<string>(), before = new HashSet<string>();
     static readonly HashSet<Component> started = new HashSet<Component>();
