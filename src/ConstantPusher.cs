@@ -2,10 +2,10 @@
 
 public class ConstantPusher : MonoBehaviour
 {
-    private Rigidbody2D ringidBody;
+    private Rigidbody2D rigidBody;
     private void Awake()
     {
-        ringidBody = GetComponent<Rigidbody2D>();
+        rigidBody = GetComponent<Rigidbody2D>();
     }
 
     // Start is called before the first frame update
@@ -18,6 +18,6 @@ public class ConstantPusher : MonoBehaviour
     void Update()
     {
         // Pushes left every frame, with no limit on the resulting speed.
-        ringidBody.AddForce(new Vector2(-100f, 0f));
+        rigidBody.AddForce(new Vector2(-100f, 0f));
     }
 }

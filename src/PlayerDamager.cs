@@ -3,12 +3,12 @@
 public class PlayerDamager : MonoBehaviour
 {
     public int dr;
-    private Rigidbody2D ringidBody;
+    private Rigidbody2D rigidBody;
     public int Move;
 
     private void Awake()
     {
-        ringidBody = GetComponent<Rigidbody2D>();
+        rigidBody = GetComponent<Rigidbody2D>();
     }
 
     /// <summary>
@@ -28,6 +28,6 @@ public class PlayerDamager : MonoBehaviour
     /// </summary>
     private void Start()
     {
-        ringidBody.AddForce(new Vector2(Move, 0f));
+        rigidBody.AddForce(new Vector2(Move, 0f));
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Projectile : MonoBehaviour
 {
-    private Rigidbody2D ringidBody;
+    private Rigidbody2D rigidBody;
     public int dr;
     private int ticks = 0;
     /// <summary>
@@ -12,7 +12,7 @@ public class Projectile : MonoBehaviour
 
     private void Awake()
     {
-        ringidBody = GetComponent<Rigidbody2D>();
+        rigidBody = GetComponent<Rigidbody2D>();
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ public class Projectile : MonoBehaviour
     }
     private void Start()
     {
-        ringidBody.AddForce(new Vector2(move[0], 0f));
+        rigidBody.AddForce(new Vector2(move[0], 0f));
     }
     private void Update()
     {
